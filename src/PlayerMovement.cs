@@ -231,7 +231,7 @@ public class PlayerMovement : MonoBehaviour {
 
         // Standing on a point your team does not own counts down timeCap, and at zero the point
         // becomes red. While the point is already red the countdown stays at 3.
-        if (_needRepair == false)
+        if (_needRepair == false && other.tag == "Capture")
         {
             if (gameObject.tag == "Player1" || gameObject.tag == "Player2")
             {
@@ -252,7 +252,7 @@ public class PlayerMovement : MonoBehaviour {
             }
         }
 
-        if (_needRepair == false)
+        if (_needRepair == false && other.tag == "Capture")
         {
             // Same capture rule for the blue team.
             if (gameObject.tag == "Player3" || gameObject.tag == "Player4")
