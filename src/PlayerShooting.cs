@@ -173,8 +173,10 @@ public class PlayerShooting : MonoBehaviour {
 
 		transform.eulerAngles = new Vector3(0, 0, rotation);
 		
-		// The spawn offset only changes at exact multiples of 45 degrees. At any other angle the
-		// previous offset is kept.
+		// The spawn offset follows the aim. At exact multiples of 45 degrees it is set to the
+		// grid offsets below.
+		anglex = Mathf.Cos(rotation * Mathf.Deg2Rad);
+		angley = Mathf.Sin(rotation * Mathf.Deg2Rad);
 		if(rotation == 0)
 		{
 			anglex = 1;

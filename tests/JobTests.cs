@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -67,6 +68,10 @@ public class JobTests : Match
         Assert.Equal(90f, bullet.eulerAngles.z);
         Assert.Equal(-12f, bullet.position.x);
         Assert.Equal(4f, bullet.position.y);
+        Play("17 ShootH_P1=0.5 ShootV_P1=-1");
+        Transform aimed = Host.Objects.Last(o => o.name == "RedBullet(Clone)").transform;
+        Assert.Equal(-11.106f, aimed.position.x, 2);
+        Assert.Equal(3.789f, aimed.position.y, 2);
     }
 
     [Fact]

@@ -100,6 +100,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Rad2Deg = (float)(180.0 / Math.PI);
+        public const float Deg2Rad = (float)(Math.PI / 180.0);
 
         public static int FloorToInt(float f)
         {
@@ -110,6 +111,16 @@ namespace UnityEngine
         public static float Atan2(float y, float x)
         {
             return (float)Math.Atan2(y, x);
+        }
+
+        public static float Cos(float f)
+        {
+            return (float)Math.Cos(f);
+        }
+
+        public static float Sin(float f)
+        {
+            return (float)Math.Sin(f);
         }
     }
 }
