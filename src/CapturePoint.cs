@@ -10,7 +10,7 @@ public class CapturePoint : MonoBehaviour {
 
     public PointStatus owner;
     public float pointTimer = 3f;
-    GameControllerScript other;
+    GameControllerScript gameController;
 
     GameObject go;
 
@@ -19,7 +19,7 @@ public class CapturePoint : MonoBehaviour {
         sprite = GetComponent<tk2dSprite>();
         go = GameObject.Find("GameController");           
         // The scene must contain an object named GameController that carries GameControllerScript.
-        other = (GameControllerScript)go.GetComponent(typeof(GameControllerScript));    
+        gameController = go.GetComponent<GameControllerScript>();    
 	}
 	
 	// Update is called once per frame
@@ -38,7 +38,7 @@ public class CapturePoint : MonoBehaviour {
             if (pointTimer < 0)
             {
                 pointTimer = 3f;
-                 other.redPoints++;
+                 gameController.redPoints++;
             }
             sprite.SetSprite("splat_red_96");
 
@@ -51,7 +51,7 @@ public class CapturePoint : MonoBehaviour {
              if (pointTimer < 0)
              {
                 pointTimer = 3f;
-                other.bluePoints++;
+                gameController.bluePoints++;
              }
         }
 
