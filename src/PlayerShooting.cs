@@ -111,7 +111,7 @@ public class PlayerShooting : MonoBehaviour {
         {
             if (gameObject.tag == "Player1")
             {
-                PlayerShoot(p1, p1_axisH, p2_axisV, p1_shoot);
+                PlayerShoot(p1, p1_axisH, p1_axisV, p1_shoot);
             }
 
             if (gameObject.tag == "Player2")
