@@ -220,12 +220,12 @@ public class PlayerMovement : MonoBehaviour {
         {
             if (other.gameObject.tag == "Capture")
             {
-                capRed = true;
+                capBlue = true;
             }
 
             else
             {
-                capRed = false;
+                capBlue = false;
             }
         }
 
