@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's Transform, in two dimensions: written from what src/ calls.
-using System;
-
 namespace UnityEngine
 {
     public class Transform : Component
@@ -11,9 +9,8 @@ namespace UnityEngine
         /// <summary>Moves along the object's own axes, turned by its rotation about z.</summary>
         public void Translate(Vector3 translation)
         {
-            double angle = eulerAngles.z * Math.PI / 180.0;
-            float cos = (float)Math.Cos(angle);
-            float sin = (float)Math.Sin(angle);
+            float cos = Mathf.Cos(eulerAngles.z * Mathf.Deg2Rad);
+            float sin = Mathf.Sin(eulerAngles.z * Mathf.Deg2Rad);
             position = new Vector3(position.x + translation.x * cos - translation.y * sin,
                 position.y + translation.x * sin + translation.y * cos, position.z + translation.z);
         }
